@@ -73,10 +73,10 @@ namespace LANTELIN.business
             }
             // A title of 200 characters is cut to its first 120, so two titles that share those
             // 120 characters map to the same file. The second one is then not saved.
-            string file = string.Format("{0}\\{1}.xml", path, this.title);
+            string file = Path.Combine(path, this.title + ".xml");
             if (this.title.Length > 120)
             {
-                file = string.Format("{0}\\{1}.xml", path, this.title.Substring(0, 120));
+                file = Path.Combine(path, this.title.Substring(0, 120) + ".xml");
             }
             // An existing file is left untouched and false is returned, so a favorite whose title
             // is already taken is never saved.
