@@ -22,11 +22,11 @@ namespace LANTELIN.business.Tests
             }
         }
 
-        private object read(Type type, string title)
+        private T read<T>(string title)
         {
             using (StreamReader reader = new StreamReader(Path.Combine(this.folder, title + ".xml")))
             {
-                return new XmlSerializer(type).Deserialize(reader);
+                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
             }
         }
 
@@ -37,9 +37,9 @@ namespace LANTELIN.business.Tests
             Assert.True(home.serialize(this.folder));
             Assert.True(new favorites { title = "News" }.serialize(this.folder));
             Assert.Equal(2, Directory.GetFiles(this.folder).Length);
-            favorites back = (favorites)this.read(typeof(favorites), "Home");
+            favorites back = this.read<favorites>("Home");
             Assert.Equal(new[] { "Home", "http://example.org/", "start", "web" }, new[] { back.title, back.adress, back.description, back.category });
-            Assert.Equal("News", ((favorites)this.read(typeof(favorites), "News")).title);
+            Assert.Equal("News", this.read<favorites>("News").title);
         }
 
         [Fact]
@@ -48,9 +48,9 @@ namespace LANTELIN.business.Tests
             string longTitle = new string('a', 120);
             Assert.True(new favorites { title = "Home", adress = "first" }.serialize(this.folder));
             Assert.False(new favorites { title = "Home", adress = "second" }.serialize(this.folder));
-            Assert.Equal("first", ((favorites)this.read(typeof(favorites), "Home")).adress);
+            Assert.Equal("first", this.read<favorites>("Home").adress);
             Assert.True(new favorites { title = longTitle + "b" }.serialize(this.folder));
-            Assert.Equal(longTitle + "b", ((favorites)this.read(typeof(favorites), longTitle)).title);
+            Assert.Equal(longTitle + "b", this.read<favorites>(longTitle).title);
             Assert.False(new favorites { title = longTitle + "c" }.serialize(this.folder));
         }
 
@@ -58,7 +58,7 @@ namespace LANTELIN.business.Tests
         public void serialize_saves_a_derived_class_with_its_own_members()
         {
             Assert.True(new iconFavorite { title = "Home", icon = "home.png" }.serialize(this.folder));
-            Assert.Equal("home.png", ((iconFavorite)this.read(typeof(iconFavorite), "Home")).icon);
+            Assert.Equal("home.png", this.read<iconFavorite>("Home").icon);
         }
     }
 }
