@@ -78,16 +78,27 @@ namespace LANTELIN.business
             {
                 file = Path.Combine(path, this.title.Substring(0, 120) + ".xml");
             }
+            // A title that leads out of the folder, such as "../Home", is refused.
+            if (!Path.GetFullPath(file).StartsWith(Path.GetFullPath(path + Path.DirectorySeparatorChar), StringComparison.Ordinal))
+            {
+                return false;
+            }
             // An existing file is left untouched and false is returned, so a favorite whose title
             // is already taken is never saved.
             if (!File.Exists(file))
             {
                 // base.GetType() gives the runtime type, so a derived class is serialized with its
                 // own members.
-                XmlSerializer serial = new XmlSerializer(base.GetType(), new Type[0]);
+                XmlSerializer serial = new XmlSerializer(base.GetType());
                 StreamWriter writer = new StreamWriter(file);
-                serial.Serialize(writer, this);
-                writer.Close();
+                try
+                {
+                    serial.Serialize(writer, this);
+                }
+                finally
+                {
+                    writer.Close();
+                }
                 return true;
             }
             return false;

@@ -52,6 +52,7 @@ namespace LANTELIN.business.Tests
             Assert.True(new favorites { title = longTitle + "b" }.serialize(this.folder));
             Assert.Equal(longTitle + "b", this.read<favorites>(longTitle).title);
             Assert.False(new favorites { title = longTitle + "c" }.serialize(this.folder));
+            Assert.False(new favorites { title = "../News" }.serialize(Path.Combine(this.folder, "news")));
         }
 
         [Fact]
